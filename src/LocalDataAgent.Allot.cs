@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using DataProvider;
+using Entity;
+using Common;
+
+namespace DataAgent
+{
+    public partial class LocalDataAgent
+    {
+
+        #region 调拨详情
+        /// <summary>
+        /// 获取数据列表
+        /// </summary>
+        public MyAllotDetail AllotDetailGetOne(MyAllotDetailFilter filter)
+        {
+            // Queries on transfer lines are passed straight to the provider.
+            return databaseProvider.AllotDetailGetOne(filter);
+        }
+
+        /// <summary>
+        /// 获取数据列表
+        /// </summary>
+        public List<MyAllotDetail> AllotDetailGetList(MyAllotDetailFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
+        {
+            return databaseProvider.AllotDetailGetList(filter, pageIndex, pageSize);
+        }
+        #endregion
+
+        #region 调拨单据
+
+        /// <summary>
+        /// 获取数据列表
+        /// </summary>
+        public MyAllot AllotGetOne(MyAllotFilter filter)
+        {
+            // Queries on transfer documents are passed straight to the provider.
+            return databaseProvider.AllotGetOne(filter);
+        }
+
+        /// <summary>
+        /// 获取数据列表
+        /// </summary>
+        public List<MyAllot> AllotGetList(MyAllotFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
+        {
+            return databaseProvider.AllotGetList(filter, pageIndex, pageSize);
+        }
+
+        /// <summary>
+        /// 获取数据列表
+        /// </summary>
+        public int AllotGetCount(MyAllotFilter filter)
+        {
+            return databaseProvider.AllotGetCount(filter);
+        }
+
+        /// <summary>
+        /// 添加/编辑数据
+        /// </summary>
+        public UInt64 AllotSave(MyAllot entry, List<MyAllotDetail> listDetail)
+        {
+            // Only a list that is not null is filtered.
+            if (listDetail != null)
+            {
+                // Lines with Id 0 are removed in place, so only lines that already have an Id
+                // reach the provider.
+                listDetail.RemoveAll(lcu => lcu.Id == 0);
+            }
+
+            return databaseProvider.AllotSave(entry, listDetail);
+        }
+
+        /// <summary>
+        /// 作废数据
+        /// </summary>
+        public bool AllotCancel(UInt64 id)
+        {
+            // Cancelling always reports success and has no effect.
+            return true;
+        }
+
+        /// <summary>
+        /// 删除数据
+        /// </summary>
+        public bool AllotDelete(UInt64 id)
+        {
+            return databaseProvider.AllotDelete(id);
+        }
+
+        /// <summary>
+        /// 数据列表批量修改
+        /// </summary>
+        /// <param name="listId">id列表</param>
+        public bool AllotBatchUpdate(List<UInt64> listId, MyUser user, string remark)
+        {
+            // A batch edit of transfers only changes the user and the remark.
+            return databaseProvider.AllotBatchUpdate(listId, user, remark);
+        }
+        #endregion
+    }
+}
