@@ -14,8 +14,8 @@ namespace DataAgent
     {
 
         /// <summary>
-        /// Lock object for the agent. It is declared here but not taken by any of the methods shown
-        /// in this file.
+        /// Lock object for the agent, created by the constructor. It is not taken by any of the
+        /// methods shown in this file.
         /// </summary>
         object syncRoot;
 
@@ -58,13 +58,17 @@ namespace DataAgent
         /// <summary>
         /// The constructor takes the database path, its password, a product code, a flag for the
         /// simple standalone edition, and a threshold for slow queries. The threshold defaults to
-        /// 1000. The body assigns none of the fields, so databaseProvider keeps its default until
-        /// it is set elsewhere.
+        /// 1000. It assigns the fields and opens the database file through the provider, which
+        /// logs every query slower than longQueryTime ms; a wrong password throws.
         /// </summary>
         public LocalDataAgent(string dbPath, string dbPassword, string productCode = "", bool isAloneVersion = false, int longQueryTime = 1000)
         {
-
-
+            syncRoot = new object();
+            log = LogManager.GetLogger(typeof(LocalDataAgent));
+            DbVersionCheckLocker = new object();
+            ProductCode = productCode;
+            this.isAloneVersion = isAloneVersion;
+            databaseProvider = new DataProvider.DatabaseProvider(dbPath, dbPassword, longQueryTime);
         }
 
         /// <summary>
@@ -137,7 +141,7 @@ namespace DataAgent
         /// </summary>
         public static string DatabaseCreate(string dbPath, string dbPassword)
         {
-            return null;
+            return DataProvider.DatabaseProvider.DatabaseCreate(dbPath, dbPassword);
         }
 
         /// <summary>
@@ -634,9 +638,8 @@ namespace DataAgent
         /// </summary>
         public string ConfigGet(string key, string defaultValue = "")
         {
-            // Returns a single setting. The body returns null and does not use defaultValue, so
-            // every getter above receives null from this method.
-            return null;
+            // Returns a single setting, or defaultValue when the key has none.
+            return databaseProvider.ConfigGet(key, defaultValue);
         }
 
         /// <summary>
@@ -644,8 +647,8 @@ namespace DataAgent
         /// </summary>
         public bool ConfigSet(string key, string value)
         {
-            // Stores a single setting. The body always returns true and does not store anything.
-            return true;
+            // Stores a single setting.
+            return databaseProvider.ConfigSet(key, value);
         }
 
         #endregion
