@@ -15,8 +15,7 @@ namespace DataAgent
         /// </summary>
         public MyStore StoreGetOne(MyStoreFilter filter)
         {
-            // Returns null, unlike the other store queries, which call the provider.
-            return null;
+            return databaseProvider.StoreGetOne(filter);
         }
 
         /// <summary>

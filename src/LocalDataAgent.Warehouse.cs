@@ -14,8 +14,7 @@ namespace DataAgent
         /// </summary>
         public MyWarehouse WarehouseGetOne(MyWarehouseFilter filter)
         {
-            // Returns null, unlike the other warehouse queries, which call the provider.
-            return null;
+            return databaseProvider.WarehouseGetOne(filter);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Entity;
 using Common;
 using DataProvider;
@@ -251,6 +252,20 @@ namespace DataAgent
         /// </summary>
         public void ConvertToMainUnit<T>(ref List<T> listDetail)
         {
+            // A line in another unit of its goods gets count x that unit's amount, price / amount,
+            // and the goods' main unit.
+            foreach (var detail in listDetail.OfType<IBaseDetail>())
+            {
+                var goods = databaseProvider.GoodsGetOne(new MyGoodsFilter { Id = detail.GoodsId });
+                var unit = goods == null || detail.Unit == goods.Unit ? null
+                    : databaseProvider.GoodsUnitGetList(new MyGoodsUnitFilter { GoodsId = detail.GoodsId }, 1, int.MaxValue).FirstOrDefault(u => u.Name == detail.Unit);
+                if (unit != null)
+                {
+                    detail.Count *= unit.Amount;
+                    detail.Price /= unit.Amount;
+                    detail.Unit = goods.Unit;
+                }
+            }
         }
 
         #region 全局配置
@@ -662,10 +677,21 @@ namespace DataAgent
         /// <param name="password">密码</param>
         public MyUser UserLogin(string account, string user, string password, out string message)
         {
-            // The out message has to be assigned before the method returns, as the language
-            // requires for out parameters. The method returns no user.
+            // The stored user whose name and password match; otherwise null, and the message says
+            // whether the user is unknown or the password wrong. The local database has no account.
+            var found = string.IsNullOrEmpty(user) ? null : databaseProvider.UserGetOne(new MyUser { Name = user });
+            if (found == null)
+            {
+                message = "用户不存在";
+                return null;
+            }
+            if ((found.Password ?? "") != (password ?? ""))
+            {
+                message = "密码错误";
+                return null;
+            }
             message = null;
-            return null;
+            return found;
         }
 
         /// <summary>
@@ -706,9 +732,7 @@ namespace DataAgent
         /// </summary>
         public UInt64 UserInsert(MyUser entry)
         {
-            // Returns 0 as the new id, so callers cannot tell from this result whether a user was
-            // created.
-            return 0;
+            return databaseProvider.UserInsert(entry);
         }
 
         /// <summary>
@@ -716,7 +740,7 @@ namespace DataAgent
         /// </summary>
         public bool UserUpdate(MyUser entry)
         {
-            return true;
+            return databaseProvider.UserUpdate(entry);
         }
 
         /// <summary>
@@ -724,7 +748,7 @@ namespace DataAgent
         /// </summary>
         public bool UserDelete(UInt64 id)
         {
-            return true;
+            return databaseProvider.UserDelete(id);
         }
         #endregion
 
@@ -734,9 +758,8 @@ namespace DataAgent
         /// </summary>
         public MyTagDetail TagDetailGetOne(MyTagDetailFilter filter)
         {
-            // The tag, commission and inventory-relation queries below return null or 0, so
-            // callers must expect empty results.
-            return null;
+            // The tag, commission and inventory-relation queries below are read through the provider.
+            return databaseProvider.TagDetailGetOne(filter);
         }
 
         /// <summary>
@@ -744,7 +767,7 @@ namespace DataAgent
         /// </summary>
         public List<MyTagDetail> TagDetailGetList(MyTagDetailFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
         {
-            return null;
+            return databaseProvider.TagDetailGetList(filter, pageIndex, pageSize);
         }
 
         /// <summary>
@@ -752,7 +775,7 @@ namespace DataAgent
         /// </summary>
         public MyTag TagGetOne(MyTagFilter filter)
         {
-            return null;
+            return databaseProvider.TagGetOne(filter);
         }
 
         /// <summary>
@@ -760,7 +783,7 @@ namespace DataAgent
         /// </summary>
         public List<MyTag> TagGetList(MyTagFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
         {
-            return null;
+            return databaseProvider.TagGetList(filter, pageIndex, pageSize);
         }
 
         /// <summary>
@@ -768,7 +791,7 @@ namespace DataAgent
         /// </summary>
         public int TagGetCount(MyTagFilter filter)
         {
-            return 0;
+            return databaseProvider.TagGetCount(filter);
         }
 
         /// <summary>
@@ -776,7 +799,7 @@ namespace DataAgent
         /// </summary>
         public UInt64 TagInsert(MyTag entry, List<MyTagDetail> listDetail)
         {
-            return 0;
+            return databaseProvider.TagInsert(entry, listDetail);
         }
 
         /// <summary>
@@ -784,7 +807,7 @@ namespace DataAgent
         /// </summary>
         public bool TagUpdate(MyTag entry, List<MyTagDetail> listDetail)
         {
-            return true;
+            return databaseProvider.TagUpdate(entry, listDetail);
         }
 
         /// <summary>
@@ -792,7 +815,7 @@ namespace DataAgent
         /// </summary>
         public bool TagDelete(UInt64 id)
         {
-            return true;
+            return databaseProvider.TagDelete(id);
         }
         #endregion
 
@@ -802,7 +825,7 @@ namespace DataAgent
         /// </summary>
         public MyCommission CommissionGetOne(MyCommissionFilter filter)
         {
-            return null;
+            return databaseProvider.CommissionGetOne(filter);
         }
 
         /// <summary>
@@ -810,7 +833,7 @@ namespace DataAgent
         /// </summary>
         public List<MyCommission> CommissionGetList(MyCommissionFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
         {
-            return null;
+            return databaseProvider.CommissionGetList(filter, pageIndex, pageSize);
         }
 
         /// <summary>
@@ -818,7 +841,7 @@ namespace DataAgent
         /// </summary>
         public int CommissionGetCount(MyCommissionFilter filter)
         {
-            return 0;
+            return databaseProvider.CommissionGetCount(filter);
         }
         #endregion
 
@@ -855,7 +878,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsCateUpdatePath()
         {
-            return true;
+            return databaseProvider.GoodsCateUpdatePath();
         }
 
         /// <summary>
@@ -879,7 +902,7 @@ namespace DataAgent
         /// </summary>
         public UInt64 GoodsCateInsert(MyGoodsCate entry)
         {
-            return 0;
+            return databaseProvider.GoodsCateInsert(entry);
         }
 
         /// <summary>
@@ -887,7 +910,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsCateUpdate(MyGoodsCate entry)
         {
-            return true;
+            return databaseProvider.GoodsCateUpdate(entry);
         }
 
         /// <summary>
@@ -895,7 +918,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsCateDelete(UInt64 id)
         {
-            return true;
+            return databaseProvider.GoodsCateDelete(id);
         }
         #endregion
 
@@ -904,8 +927,10 @@ namespace DataAgent
         // 新的单位信息是否与现有的冲突
         bool IsUnitConflict(ulong oldId, ulong newId)
         {
-            // The body always reports a conflict, whatever the ids are.
-            return true;
+            // A conflict is a unit name both goods have that holds different amounts.
+            var oldUnits = databaseProvider.GoodsUnitGetList(new MyGoodsUnitFilter { GoodsId = oldId }, 1, int.MaxValue);
+            var newUnits = databaseProvider.GoodsUnitGetList(new MyGoodsUnitFilter { GoodsId = newId }, 1, int.MaxValue);
+            return oldUnits.Any(o => newUnits.Any(n => n.Name == o.Name && n.Amount != o.Amount));
         }
 
         /// <summary>
@@ -947,9 +972,8 @@ namespace DataAgent
         /// </summary>
         public UInt64 GoodsInsert(MyGoods entry, List<MyGoodsUnit> listUnit)
         {
-            // The goods insert, update, batch update, delete and merge below return fixed values
-            // and do not call the provider.
-            return 0;
+            // A new goods without a number gets ConfigNextNo_Goods, which then advances.
+            return databaseProvider.GoodsInsert(entry, listUnit);
         }
 
         /// <summary>
@@ -957,7 +981,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsUpdate(MyGoods entry, List<MyGoodsUnit> listUnit)
         {
-            return true;
+            return databaseProvider.GoodsUpdate(entry, listUnit);
         }
 
         /// <summary>
@@ -965,7 +989,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsBatchUpdate(List<UInt64> listId, MyGoodsCate cate, String inventoryAlarm, String remark, string unit)
         {
-            return true;
+            return databaseProvider.GoodsBatchUpdate(listId, cate, inventoryAlarm, remark, unit);
         }
 
         /// <summary>
@@ -973,7 +997,7 @@ namespace DataAgent
         /// </summary>
         public bool GoodsDelete(UInt64 id)
         {
-            return true;
+            return databaseProvider.GoodsDelete(id);
         }
 
         /// <summary>
@@ -981,7 +1005,8 @@ namespace DataAgent
         /// </summary>
         public bool GoodsMerge(UInt64 oldId, UInt64 newId)
         {
-            return true;
+            // Refused, with nothing changed, when the two goods' units conflict.
+            return !IsUnitConflict(oldId, newId) && databaseProvider.GoodsMerge(oldId, newId);
         }
 
         #endregion

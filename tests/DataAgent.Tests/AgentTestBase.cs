@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using DataAgent;
+using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace DataAgent.Tests
@@ -32,6 +33,22 @@ namespace DataAgent.Tests
         {
             Local.DatabaseClose();
             Local = new LocalDataAgent(DbPath, Password);
+        }
+
+        /// <summary>
+        /// Writes straight into the encrypted file, for data the contract has no writer for.
+        /// </summary>
+        protected void Sql(string sql)
+        {
+            using (var connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = DbPath, Password = Password, Pooling = false }.ToString()))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    command.ExecuteNonQuery();
+                }
+            }
         }
 
         public void Dispose()
