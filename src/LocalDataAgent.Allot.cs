@@ -76,8 +76,8 @@ namespace DataAgent
         /// </summary>
         public bool AllotCancel(UInt64 id)
         {
-            // Cancelling always reports success and has no effect.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.AllotCancel(id);
         }
 
         /// <summary>

@@ -97,8 +97,8 @@ namespace DataAgent
         /// </summary>
         public bool MakeCancel(UInt64 id)
         {
-            // Cancelling always returns true and changes nothing.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.MakeCancel(id);
         }
 
         /// <summary>

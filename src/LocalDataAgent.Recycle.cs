@@ -112,8 +112,8 @@ namespace DataAgent
         /// </summary>
         public bool RecycleCancel(UInt64 id)
         {
-            // Cancelling always reports success and changes nothing.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.RecycleCancel(id);
         }
 
         /// <summary>

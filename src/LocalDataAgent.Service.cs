@@ -159,8 +159,8 @@ namespace DataAgent
         /// </summary>
         public bool ServiceCancel(UInt64 id)
         {
-            // Cancelling always reports success and has no effect.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.ServiceCancel(id);
         }
 
         /// <summary>
@@ -187,8 +187,8 @@ namespace DataAgent
         /// </summary>
         public bool ServiceUpdatePrintCount(UInt64 id)
         {
-            // Always returns true. The print count is not changed.
-            return true;
+            // Adds one to the stored print count.
+            return databaseProvider.ServiceUpdatePrintCount(id);
         }
 
         /// <summary>

@@ -15,8 +15,7 @@ namespace DataAgent
         /// </summary>
         public MyStockDetail StockDetailGetOne(MyStockDetailFilter filter)
         {
-            // Returns null. The detail list below returns null as well.
-            return null;
+            return databaseProvider.StockDetailGetOne(filter);
         }
 
         /// <summary>
@@ -24,7 +23,7 @@ namespace DataAgent
         /// </summary>
         public List<MyStockDetail> StockDetailGetList(MyStockDetailFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
         {
-            return null;
+            return databaseProvider.StockDetailGetList(filter, pageIndex, pageSize);
         }
 
         /// <summary>
@@ -110,8 +109,8 @@ namespace DataAgent
         /// </summary>
         public bool StockCancel(UInt64 id)
         {
-            // Cancelling always returns true and does not touch any data.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.StockCancel(id);
         }
 
         /// <summary>

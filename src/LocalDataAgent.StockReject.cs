@@ -74,8 +74,8 @@ namespace DataAgent
         /// </summary>
         public bool StockRejectCancel(UInt64 id)
         {
-            // Cancelling always reports success and has no effect.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.StockRejectCancel(id);
         }
 
         /// <summary>

@@ -85,8 +85,8 @@ namespace DataAgent
         /// </summary>
         public bool CheckCancel(UInt64 id)
         {
-            // Cancelling always returns true and changes nothing.
-            return true;
+            // The document stays stored but leaves the inventory, the totals and the statistics.
+            return databaseProvider.CheckCancel(id);
         }
 
         /// <summary>

@@ -851,7 +851,7 @@ namespace DataAgent
         /// </summary>
         public MyInventoryRelation InventoryRelationGetOne(MyInventoryRelationFilter filter)
         {
-            return null;
+            return databaseProvider.InventoryRelationGetOne(filter);
         }
 
         /// <summary>
@@ -859,7 +859,7 @@ namespace DataAgent
         /// </summary>
         public List<MyInventoryRelation> InventoryRelationGetList(MyInventoryRelationFilter filter, int pageIndex = 1, int pageSize = int.MaxValue)
         {
-            return null;
+            return databaseProvider.InventoryRelationGetList(filter, pageIndex, pageSize);
         }
         #endregion
 
