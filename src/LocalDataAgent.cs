@@ -21,7 +21,7 @@ namespace DataAgent
         object syncRoot;
 
         /// <summary>
-        /// Logger for this agent. It is declared but not written to by the methods shown here.
+        /// Logger for this agent. DataBackup and DataRestore write their failures to it.
         /// </summary>
         private ILog log;
 
@@ -95,12 +95,15 @@ namespace DataAgent
 
         #region 数据库操作
         /// <summary>
-        /// Reports whether the database structure needs an upgrade. The body returns null, so
-        /// callers must handle a null result.
+        /// Reports whether the database structure needs an upgrade, with the stored version and
+        /// the code's version.
         /// </summary>
         public DbVersionCheckResult DatabaseIsNeedUpdate()
         {
-            return null;
+            lock (DbVersionCheckLocker)
+            {
+                return databaseProvider.DatabaseIsNeedUpdate();
+            }
         }
 
         /// <summary>
@@ -108,7 +111,10 @@ namespace DataAgent
         /// </summary>
         public string DatabaseUpdate(string dbPassword)
         {
-            return null;
+            lock (DbVersionCheckLocker)
+            {
+                return databaseProvider.DatabaseUpdate(dbPassword);
+            }
         }
 
         /// <summary>
@@ -117,7 +123,7 @@ namespace DataAgent
         /// <param name="dbPath">导出路径</param>
         public void DatabaseBackup(string dbPath)
         {
-
+            databaseProvider.DatabaseBackup(dbPath);
         }
 
         /// <summary>
@@ -127,7 +133,7 @@ namespace DataAgent
         /// <param name="dbPassword">连接密码</param>
         public void DatabaseRestore(string dbPath, string dbPassword)
         {
-
+            databaseProvider.DatabaseRestore(dbPath, dbPassword);
         }
 
         /// <summary>
@@ -135,6 +141,7 @@ namespace DataAgent
         /// </summary>
         public void DatabseRename(string newname, string dbPassword)
         {
+            databaseProvider.DatabaseRename(newname, dbPassword);
         }
 
         /// <summary>
@@ -150,7 +157,7 @@ namespace DataAgent
         /// </summary>
         public void DatabaseChange(string dbPath, string dbPassword)
         {
-
+            databaseProvider.DatabaseChange(dbPath, dbPassword);
         }
 
         /// <summary>
@@ -179,11 +186,11 @@ namespace DataAgent
         #region 数据管理
 
         /// <summary>
-        /// Returns data counts. The body returns null.
+        /// Returns the row counts of the main tables.
         /// </summary>
         public MyDataCount DataCount()
         {
-            return null;
+            return databaseProvider.DataCount();
         }
 
         /// <summary>
@@ -191,7 +198,16 @@ namespace DataAgent
         /// </summary>
         public bool DataRestore(string dbPath)
         {
-            return true;
+            try
+            {
+                databaseProvider.DataRestore(dbPath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                log.Error("数据库还原失败: " + dbPath, ex);
+                return false;
+            }
         }
 
         /// <summary>
@@ -199,7 +215,16 @@ namespace DataAgent
         /// </summary>
         public bool DataBackup(string dbPath)
         {
-            return true;
+            try
+            {
+                databaseProvider.DatabaseBackup(dbPath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                log.Error("数据库备份失败: " + dbPath, ex);
+                return false;
+            }
         }
 
         /// <summary>
@@ -207,7 +232,7 @@ namespace DataAgent
         /// </summary>
         public List<DataCheckResult> DataCheck()
         {
-            return null;
+            return databaseProvider.DataCheck();
         }
 
         /// <summary>
@@ -215,7 +240,7 @@ namespace DataAgent
         /// </summary>
         public List<DataCheckResult> DataRepair()
         {
-            return null;
+            return databaseProvider.DataRepair();
         }
 
         /// <summary>
@@ -223,18 +248,21 @@ namespace DataAgent
         /// </summary>
         public void DataInitProblems_SJ()
         {
+            databaseProvider.DataInitProblems_SJ();
         }
         /// <summary>
         /// 重置点单问题库
         /// </summary>
         public void DataInitProblems_DN()
         {
+            databaseProvider.DataInitProblems_DN();
         }
         /// <summary>
         /// 重置质检问题库
         /// </summary>
         public void DataInitProblems_QC()
         {
+            databaseProvider.DataInitProblems_QC();
         }
 
         /// <summary>
@@ -242,7 +270,7 @@ namespace DataAgent
         /// </summary>
         public bool DataClear(bool saveGoods, bool saveProblem, bool saveModel, bool saveExpend)
         {
-            return true;
+            return databaseProvider.DataClear(saveGoods, saveProblem, saveModel, saveExpend);
         }
 
         #endregion

@@ -60,13 +60,11 @@ namespace DataProvider
             {
                 return id;
             }
-            var lines = kind.lines.Select(t => Lines(t, id)).ToArray();
-            var amounts = lines.Select(l => l.Sum(x => x.Count * x.Price)).ToArray();
-            // 维修：故障金额加配件金额；组装：组装成品的金额；其余：全部明细
-            Execute("UPDATE " + type.Name + " SET Amount = @p1 WHERE Id = @p0", id, type == typeof(MyMake) ? amounts[1] : amounts.Sum());
+            List<MyLine>[] lines;
+            Execute("UPDATE " + type.Name + " SET Amount = @p1 WHERE Id = @p0", id, Amount(type, id, out lines));
             if (type == typeof(MyService))
             {
-                Execute("UPDATE MyService SET ProblemAmount = @p1, PartsAmount = @p2 WHERE Id = @p0", id, amounts[0], amounts[1]);
+                Execute("UPDATE MyService SET ProblemAmount = @p1, PartsAmount = @p2 WHERE Id = @p0", id, lines[0].Sum(x => x.Count * x.Price), lines[1].Sum(x => x.Count * x.Price));
             }
             if (doc.IsCancel)
             {
@@ -86,6 +84,16 @@ namespace DataProvider
                 }
             }
             return id;
+        }
+
+        /// <summary>
+        /// 单据的各类明细及按明细计算的金额：维修为故障加配件，组装为组装成品，其余为全部明细
+        /// </summary>
+        decimal Amount(Type type, ulong id, out List<MyLine>[] lines)
+        {
+            lines = Documents[type].lines.Select(t => Lines(t, id)).ToArray();
+            var amounts = lines.Select(l => l.Sum(x => x.Count * x.Price)).ToArray();
+            return type == typeof(MyMake) ? amounts[1] : amounts.Sum();
         }
 
         void Move(string code, MyDocument doc, MyDetail line, ulong warehouseId, decimal count)
