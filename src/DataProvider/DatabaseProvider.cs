@@ -412,11 +412,16 @@ namespace DataProvider
         /// </summary>
         List<T> GetList<T>(object filter, int pageIndex = 1, int pageSize = int.MaxValue, string table = null)
         {
+            return GetList(typeof(T), filter, pageIndex, pageSize, table).Cast<T>().ToList();
+        }
+
+        List<object> GetList(Type type, object filter, int pageIndex = 1, int pageSize = int.MaxValue, string table = null)
+        {
             var args = new List<object>();
-            var sql = "SELECT * FROM " + (table ?? typeof(T).Name) + Where(filter, typeof(T), args) + " ORDER BY Id LIMIT @p" + args.Count + " OFFSET @p" + (args.Count + 1);
+            var sql = "SELECT * FROM " + (table ?? type.Name) + Where(filter, type, args) + " ORDER BY Id LIMIT @p" + args.Count + " OFFSET @p" + (args.Count + 1);
             args.Add(pageSize);
             args.Add(((long)pageIndex - 1) * pageSize);
-            return Query<T>(sql, args.ToArray());
+            return Query(type, sql, args.ToArray());
         }
 
         T GetOne<T>(object filter, string table = null)
