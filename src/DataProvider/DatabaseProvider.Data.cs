@@ -124,8 +124,13 @@ namespace DataProvider
         /// </summary>
         public List<DataCheckResult> DataCheck()
         {
+            return DataCheck(WrongAmounts());
+        }
+
+        List<DataCheckResult> DataCheck(List<(Type type, ulong id)> wrongAmounts)
+        {
             return Orphans().Select(o => new DataCheckResult { Name = o.name, Count = Convert.ToInt32(Scalar("SELECT COUNT(*) FROM " + o.table + " WHERE " + o.condition, o.args)) })
-                .Append(new DataCheckResult { Name = "单据金额与明细不符", Count = WrongAmounts().Count })
+                .Append(new DataCheckResult { Name = "单据金额与明细不符", Count = wrongAmounts.Count })
                 .GroupBy(r => r.Name).Select(g => new DataCheckResult { Name = g.Key, Count = g.Sum(r => r.Count) }).Where(r => r.Count > 0).ToList();
         }
 
@@ -136,12 +141,13 @@ namespace DataProvider
         {
             return InTransaction(() =>
             {
-                var found = DataCheck();
+                var wrongAmounts = WrongAmounts();
+                var found = DataCheck(wrongAmounts);
                 foreach (var orphan in Orphans())
                 {
                     Execute("DELETE FROM " + orphan.table + " WHERE " + orphan.condition, orphan.args);
                 }
-                foreach (var wrong in WrongAmounts())
+                foreach (var wrong in wrongAmounts)
                 {
                     Refresh(wrong.type, wrong.id);
                 }
