@@ -172,6 +172,7 @@ namespace DataProvider
                 {
                     return 0UL;
                 }
+                FreeId(detail, "ParentId", parentId);
                 detail.ParentId = parentId;
                 Save(detail);
                 Refresh(typeof(T), parentId);
@@ -381,8 +382,8 @@ namespace DataProvider
         {
             return InTransaction(() =>
             {
-                var book = listDetail?.Select(l => new MyCheckDetail { Id = l.Id, GoodsId = l.GoodsId, Unit = l.Unit, Price = l.Price, Count = Inventory(l.GoodsId, entry.WarehouseId, "PD", entry.Id) }).ToList();
                 var id = SaveDocument(entry, listDetail);
+                var book = listDetail?.Select(l => new MyCheckDetail { Id = l.Id, GoodsId = l.GoodsId, Unit = l.Unit, Price = l.Price, Count = Inventory(l.GoodsId, entry.WarehouseId, "PD", id) }).ToList();
                 Replace("ParentId", id, book, CheckCache);
                 return Refresh(typeof(MyCheck), id);
             });

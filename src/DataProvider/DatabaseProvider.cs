@@ -475,7 +475,7 @@ namespace DataProvider
         }
 
         /// <summary>
-        /// 把 parentId 下的子记录换成 list：先删除，再逐条写入（parentColumn 指向 parentId）
+        /// 把 parentId 下的子记录换成 list：先删除，再逐条写入（parentColumn 指向 parentId）；table 为盘点缓存时沿用明细的 Id
         /// </summary>
         void Replace(string parentColumn, ulong parentId, IList list, string table = null)
         {
@@ -486,8 +486,23 @@ namespace DataProvider
             Execute("DELETE FROM " + (table ?? list.GetType().GetGenericArguments()[0].Name) + " WHERE " + parentColumn + " = @p0", parentId);
             foreach (MyEntity item in list)
             {
+                if (table == null)
+                {
+                    FreeId(item, parentColumn, parentId);
+                }
                 item.GetType().GetProperty(parentColumn).SetValue(item, parentId);
                 Save(item, table);
+            }
+        }
+
+        /// <summary>
+        /// Id 已被另一父记录的子记录占用时置 0，保存时取新 Id
+        /// </summary>
+        void FreeId(MyEntity item, string parentColumn, ulong parentId)
+        {
+            if (Scalar("SELECT 1 FROM " + item.GetType().Name + " WHERE Id = @p0 AND " + parentColumn + " <> @p1", item.Id, parentId) != null)
+            {
+                item.Id = 0;
             }
         }
 

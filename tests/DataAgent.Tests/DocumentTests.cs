@@ -181,6 +181,25 @@ namespace DataAgent.Tests
         }
 
         [Fact]
+        public void DocumentsWhoseLinesUseTheSameIdsKeepTheirOwnLines()
+        {
+            List<MyStockDetail> Numbered(decimal count) => new List<MyStockDetail>
+            {
+                new MyStockDetail { Id = 1, GoodsId = phone, Unit = "pcs", Count = count, Price = 200 },
+                new MyStockDetail { Id = 2, GoodsId = cable, Unit = "pcs", Count = 10 * count, Price = 1 },
+            };
+            var first = Agent.StockSave(new MyStock { WarehouseId = main }, Numbered(1));
+            var second = Agent.StockSave(new MyStock { WarehouseId = main }, Numbered(2));
+            Agent.StockDetailAdd(second, new MyStockDetail { Id = 1, GoodsId = phone, Unit = "pcs", Count = 1, Price = 200 });
+            Agent.StockSave(Agent.StockGetOne(new MyStockFilter { Id = first }), Agent.StockDetailGetList(new MyStockDetailFilter { ParentId = first }));
+
+            Assert.Equal(new ulong[] { 1, 2 }, Agent.StockDetailGetList(new MyStockDetailFilter { ParentId = first }).Select(l => l.Id));
+            Assert.Equal(3, Agent.StockDetailGetList(new MyStockDetailFilter { ParentId = second }).Count);
+            Assert.Equal((210m, 620m), (Agent.StockGetOne(new MyStockFilter { Id = first }).Amount, Agent.StockGetOne(new MyStockFilter { Id = second }).Amount));
+            Assert.Equal((4m, 30m), (Inventory(phone, main), Inventory(cable, main)));
+        }
+
+        [Fact]
         public void DetailLinesNeedTheirDocumentAndKeepItsAmount()
         {
             var id = Agent.StockSave(new MyStock { WarehouseId = main }, Lines<MyStockDetail>(phone, 1, 200));
