@@ -66,6 +66,7 @@ namespace DataAgent
                 // Lines with Id 0 are removed in place, so only lines that already have an Id
                 // reach the provider.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
 
             return databaseProvider.AllotSave(entry, listDetail);

@@ -80,6 +80,7 @@ namespace DataAgent
             {
                 // Lines with Id 0 are removed in place from the caller's list.
                 listMakeIn.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listMakeIn);
             }
 
             if (listMakeOut != null)
@@ -88,6 +89,7 @@ namespace DataAgent
                 // The same rule applies to the output lines: those with Id 0 are dropped before
                 // the save.
                 listMakeOut.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listMakeOut);
             }
             return databaseProvider.MakeSave(entry, listMakeIn, listMakeOut);
         }

@@ -32,6 +32,8 @@ namespace DataAgent
         public UInt64 RecycleDetailAdd(UInt64 parentId, MyRecycleDetail detail)
         {
             // A single line is added under the buy-back document identified by parentId.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.RecycleDetailAdd(parentId, detail);
         }
 
@@ -42,6 +44,8 @@ namespace DataAgent
         {
             // The parameter is typed as the shared detail interface, so any detail type that
             // implements it can be passed in.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.RecycleDetailUpdate(detail);
         }
 
@@ -103,6 +107,7 @@ namespace DataAgent
                 // lines that already have a nonzero Id reach the provider, and the caller sees the
                 // shortened list afterwards.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.RecycleSave(entry, listDetail);
         }

@@ -34,6 +34,8 @@ namespace DataAgent
         public UInt64 SalesDetailAdd(UInt64 parentId, MySalesDetail detail)
         {
             // Adds a sales line under the sales document identified by parentId.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.SalesDetailAdd(parentId, detail);
         }
 
@@ -42,6 +44,8 @@ namespace DataAgent
         /// </summary>
         public bool SalesDetailUpdate(IBaseDetail detail)
         {
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.SalesDetailUpdate(detail);
         }
 
@@ -102,6 +106,7 @@ namespace DataAgent
                 // Lines with Id 0 are removed from the caller's list in place before the provider
                 // saves it.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.SalesSave(entry, listDetail);
         }

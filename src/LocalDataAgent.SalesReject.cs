@@ -65,6 +65,7 @@ namespace DataAgent
                 // Lines with Id 0 are removed from the caller's list in place, so only lines that
                 // already carry an Id are saved.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.SalesRejectSave(entry, listDetail);
         }

@@ -55,6 +55,8 @@ namespace DataAgent
         public UInt64 ServiceDetailPartsAdd(UInt64 parentId, MyServiceDetailParts detail)
         {
             // Adds a part line under the repair document identified by parentId.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.ServiceDetailPartsAdd(parentId, detail);
         }
 
@@ -65,6 +67,8 @@ namespace DataAgent
         {
             // Takes the shared detail interface, so any detail that implements it can be passed
             // in.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.ServiceDetailPartsUpdate(detail);
         }
 
@@ -150,6 +154,7 @@ namespace DataAgent
                 // Part lines with Id 0 are removed in place as well, so the caller's list is
                 // shortened.
                 listParts.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listParts);
             }
             return databaseProvider.ServiceSave(entry, listProblems, listParts);
         }

@@ -33,6 +33,8 @@ namespace DataAgent
         {
             // Adds a purchase line under parentId. The check that the parent document exists is
             // left to the provider.
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.StockDetailAdd(parentId, detail);
         }
 
@@ -41,6 +43,8 @@ namespace DataAgent
         /// </summary>
         public bool StockDetailUpdate(IBaseDetail detail)
         {
+            var lines = new List<IBaseDetail> { detail };
+            ConvertToMainUnit(ref lines);
             return databaseProvider.StockDetailUpdate(detail);
         }
 
@@ -100,6 +104,7 @@ namespace DataAgent
                 // The caller's list is changed in place. Lines with Id 0 are removed before the
                 // provider sees them.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.StockSave(entry, listDetail);
         }

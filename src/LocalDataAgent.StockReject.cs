@@ -65,6 +65,7 @@ namespace DataAgent
                 // Lines with Id 0 are dropped in place, so only lines that already have an Id are
                 // saved.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.StockRejectSave(entry, listDetail);
         }

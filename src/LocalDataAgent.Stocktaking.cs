@@ -75,6 +75,7 @@ namespace DataAgent
 
                 // Lines with Id 0 are removed from the caller's list in place before saving.
                 listDetail.RemoveAll(lcu => lcu.Id == 0);
+                ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.CheckSave(entry, listDetail);
         }

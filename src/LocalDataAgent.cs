@@ -281,8 +281,8 @@ namespace DataAgent
         public void ConvertToMainUnit<T>(ref List<T> listDetail)
         {
             // A line in another unit of its goods gets count x that unit's amount, price / amount,
-            // and the goods' main unit.
-            foreach (var detail in listDetail.OfType<IBaseDetail>())
+            // and the goods' main unit. A line with no goods (GoodsId 0) stays as given.
+            foreach (var detail in listDetail.OfType<IBaseDetail>().Where(d => d.GoodsId != 0))
             {
                 var goods = databaseProvider.GoodsGetOne(new MyGoodsFilter { Id = detail.GoodsId });
                 var unit = goods == null || detail.Unit == goods.Unit ? null

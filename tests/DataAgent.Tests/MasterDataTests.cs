@@ -163,19 +163,23 @@ namespace DataAgent.Tests
         }
 
         [Fact]
-        public void LinesInOtherUnitsConvertToTheMainUnit()
+        public void LinesInOtherUnitsAreStoredInTheMainUnit()
         {
             var screw = Goods("Screw", ("box", 100));
-            var lines = new List<MySalesDetail>
+            var id = Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail>
             {
-                new MySalesDetail { GoodsId = screw, Unit = "box", Count = 2, Price = 50 },
-                new MySalesDetail { GoodsId = screw, Unit = "pcs", Count = 3, Price = 1 }
-            };
+                new MyStockDetail { Id = 1, GoodsId = screw, Unit = "box", Count = 2, Price = 50 },
+                new MyStockDetail { Id = 2, GoodsId = screw, Unit = "pcs", Count = 3, Price = 1 }
+            });
 
-            Local.ConvertToMainUnit(ref lines);
+            var stored = Agent.StockDetailGetList(new MyStockDetailFilter { ParentId = id }).OrderBy(l => l.Id).ToList();
+            Assert.Equal(("pcs", 200m, 0.5m), (stored[0].Unit, stored[0].Count, stored[0].Price));
+            Assert.Equal(("pcs", 3m, 1m), (stored[1].Unit, stored[1].Count, stored[1].Price));
+            Assert.Equal((103m, 203m), (Agent.StockGetOne(new MyStockFilter { Id = id }).Amount, Agent.GoodsGetOne(new MyGoodsFilter { Id = screw }).Inventory));
 
-            Assert.Equal(("pcs", 200m, 0.5m), (lines[0].Unit, lines[0].Count, lines[0].Price));
-            Assert.Equal(("pcs", 3m, 1m), (lines[1].Unit, lines[1].Count, lines[1].Price));
+            // A buy-back line for a model has no goods, so its unit is not looked up.
+            var recycle = Agent.RecycleSave(new MyRecycle(), new List<MyRecycleDetail> { new MyRecycleDetail { Id = 3, Unit = "box", Count = 1, Price = 80 } });
+            Assert.Equal(1m, Agent.RecycleDetailGetOne(new MyRecycleDetailFilter { ParentId = recycle }).Count);
         }
 
         [Fact]
