@@ -60,12 +60,9 @@ namespace DataAgent
         /// </summary>
         public UInt64 AllotSave(MyAllot entry, List<MyAllotDetail> listDetail)
         {
-            // Only a list that is not null is filtered.
+            // Only a list that is not null is converted.
             if (listDetail != null)
             {
-                // Lines with Id 0 are removed in place, so only lines that already have an Id
-                // reach the provider.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
 

@@ -74,21 +74,15 @@ namespace DataAgent
         /// </summary>
         public UInt64 MakeSave(MyMake entry, List<MyMakeDetailFrom> listMakeIn, List<MyMakeDetailTo> listMakeOut)
         {
-            // The input list and the output list are filtered independently. If either one is
+            // The input list and the output list are converted independently. If either one is
             // null, it is passed on as null.
             if (listMakeIn != null)
             {
-                // Lines with Id 0 are removed in place from the caller's list.
-                listMakeIn.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listMakeIn);
             }
 
             if (listMakeOut != null)
             {
-
-                // The same rule applies to the output lines: those with Id 0 are dropped before
-                // the save.
-                listMakeOut.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listMakeOut);
             }
             return databaseProvider.MakeSave(entry, listMakeIn, listMakeOut);

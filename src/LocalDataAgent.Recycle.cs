@@ -103,10 +103,6 @@ namespace DataAgent
             // meaning "remove every line".
             if (listDetail != null)
             {
-                // Lines whose Id is 0 are dropped from the caller's own list before saving. Only
-                // lines that already have a nonzero Id reach the provider, and the caller sees the
-                // shortened list afterwards.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.RecycleSave(entry, listDetail);

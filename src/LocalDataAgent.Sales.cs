@@ -103,9 +103,6 @@ namespace DataAgent
             // A null list is forwarded as null.
             if (listDetail != null)
             {
-                // Lines with Id 0 are removed from the caller's list in place before the provider
-                // saves it.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.SalesSave(entry, listDetail);

@@ -59,12 +59,9 @@ namespace DataAgent
         /// </summary>
         public UInt64 SalesRejectSave(MySalesReject entry, List<MySalesRejectDetail> listDetail)
         {
-            // Only a list that is not null is filtered.
+            // Only a list that is not null is converted.
             if (listDetail != null)
             {
-                // Lines with Id 0 are removed from the caller's list in place, so only lines that
-                // already carry an Id are saved.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.SalesRejectSave(entry, listDetail);

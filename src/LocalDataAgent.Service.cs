@@ -143,17 +143,9 @@ namespace DataAgent
         /// </summary>
         public UInt64 ServiceSave(MyService entry, List<MyServiceDetailProblem> listProblems, List<MyServiceDetailParts> listParts)
         {
-            // The problem list and the parts list are each filtered only when they are not null.
-            if (listProblems != null)
-            {
-                // Problem lines with Id 0 are removed in place before saving.
-                listProblems.RemoveAll(lcu => lcu.Id == 0);
-            }
+            // The parts list is converted only when it is not null.
             if (listParts != null)
             {
-                // Part lines with Id 0 are removed in place as well, so the caller's list is
-                // shortened.
-                listParts.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listParts);
             }
             return databaseProvider.ServiceSave(entry, listProblems, listParts);

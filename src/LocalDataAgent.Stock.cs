@@ -98,12 +98,9 @@ namespace DataAgent
         /// </summary>
         public UInt64 StockSave(MyStock entry, List<MyStockDetail> listDetail)
         {
-            // A null list is forwarded as null without being cleaned.
+            // A null list is forwarded as null without being converted.
             if (listDetail != null)
             {
-                // The caller's list is changed in place. Lines with Id 0 are removed before the
-                // provider sees them.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.StockSave(entry, listDetail);

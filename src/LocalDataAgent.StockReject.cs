@@ -59,12 +59,9 @@ namespace DataAgent
         /// </summary>
         public UInt64 StockRejectSave(MyStockReject entry, List<MyStockRejectDetail> listDetail)
         {
-            // Only a list that is not null is filtered.
+            // Only a list that is not null is converted.
             if (listDetail != null)
             {
-                // Lines with Id 0 are dropped in place, so only lines that already have an Id are
-                // saved.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.StockRejectSave(entry, listDetail);

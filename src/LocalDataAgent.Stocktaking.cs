@@ -72,9 +72,6 @@ namespace DataAgent
             // A null list is forwarded as null.
             if (listDetail != null)
             {
-
-                // Lines with Id 0 are removed from the caller's list in place before saving.
-                listDetail.RemoveAll(lcu => lcu.Id == 0);
                 ConvertToMainUnit(ref listDetail);
             }
             return databaseProvider.CheckSave(entry, listDetail);

@@ -9,7 +9,6 @@ namespace DataAgent.Tests
     public class DocumentTests : AgentTestBase
     {
         readonly ulong main, shop, phone, cable;
-        ulong lineId = 100;
         int count;
         decimal amount, freeAmount, payAmount;
 
@@ -23,7 +22,7 @@ namespace DataAgent.Tests
 
         List<T> Lines<T>(ulong goods, decimal count, decimal price) where T : MyDetail, new()
         {
-            return new List<T> { new T { Id = ++lineId, GoodsId = goods, Unit = "pcs", Count = count, Price = price } };
+            return new List<T> { new T { GoodsId = goods, Unit = "pcs", Count = count, Price = price } };
         }
 
         decimal Inventory(ulong goods, ulong warehouse)
@@ -119,7 +118,7 @@ namespace DataAgent.Tests
             var waiting = Agent.ProcessInsert(new MyProcess { Name = "Waiting" });
             var done = Agent.ProcessInsert(new MyProcess { Name = "Done" });
             var id = Agent.ServiceSave(new MyService { WarehouseId = main, StoreId = 3, ProcessId = waiting },
-                new List<MyServiceDetailProblem> { new MyServiceDetailProblem { Id = 1, Count = 1, Price = 80 } }, Lines<MyServiceDetailParts>(cable, 2, 5));
+                new List<MyServiceDetailProblem> { new MyServiceDetailProblem { Count = 1, Price = 80 } }, Lines<MyServiceDetailParts>(cable, 2, 5));
             var service = Agent.ServiceGetOne(new MyServiceFilter { Id = id });
             Assert.Equal(("WX000001", 80m, 10m, 90m, 8m), (service.No, service.ProblemAmount, service.PartsAmount, service.Amount, Inventory(cable, main)));
             Assert.Equal((1, "Waiting"), (Agent.ServiceGetWorkingCount(3), Agent.ServiceGetWorkingProcess().Single()));
@@ -157,8 +156,9 @@ namespace DataAgent.Tests
         public void AllotMovesGoodsBetweenWarehouses()
         {
             Purchase(phone, 5);
-            var id = Agent.AllotSave(new MyAllot { WarehouseId = main, ToWarehouseId = shop }, Lines<MyAllotDetail>(phone, 2, 0));
-            Assert.Equal("DB000001", Agent.AllotGetOne(new MyAllotFilter { Id = id }).No);
+            var lines = Lines<MyAllotDetail>(phone, 2, 0);
+            var id = Agent.AllotSave(new MyAllot { WarehouseId = main, ToWarehouseId = shop }, lines);
+            Assert.Equal(("DB000001", id), (Agent.AllotGetOne(new MyAllotFilter { Id = id }).No, lines.Single().ParentId));
             Assert.Equal((3m, 2m, 5m), (Inventory(phone, main), Inventory(phone, shop), Agent.GoodsGetOne(new MyGoodsFilter { Id = phone }).Inventory));
             Assert.True(Agent.AllotCancel(id));
             Assert.Equal((5m, 0m), (Inventory(phone, main), Inventory(phone, shop)));
