@@ -25,12 +25,12 @@ var cable = agent.GoodsInsert(new MyGoods { Name = "Cable", Unit = "pcs", Price 
 
 agent.StockSave(new MyStock { SupplierId = supplier, WarehouseId = warehouse, Time = now }, new List<MyStockDetail>
 {
-    new MyStockDetail { Id = 1, GoodsId = phone, Unit = "pcs", Count = 3, Price = 200 },
-    new MyStockDetail { Id = 2, GoodsId = cable, Unit = "pcs", Count = 20, Price = 1 }
+    new MyStockDetail { GoodsId = phone, Unit = "pcs", Count = 3, Price = 200 },
+    new MyStockDetail { GoodsId = cable, Unit = "pcs", Count = 20, Price = 1 }
 });
 agent.SalesSave(new MySales { WarehouseId = warehouse, Time = now }, new List<MySalesDetail>
 {
-    new MySalesDetail { Id = 1, GoodsId = phone, Unit = "pcs", Count = 1, Price = 300 }
+    new MySalesDetail { GoodsId = phone, Unit = "pcs", Count = 1, Price = 300 }
 });
 
 foreach (var goods in agent.GoodsGetList(null))

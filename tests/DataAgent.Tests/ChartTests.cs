@@ -14,7 +14,6 @@ namespace DataAgent.Tests
     {
         static readonly DateTime Day = new DateTime(2026, 12, 1, 10, 0, 0);
         readonly ulong warehouse, supplier, customer, user, payType, model, problem, project, phones, apple, phone, cable;
-        ulong lineId;
 
         public ChartTests()
         {
@@ -38,7 +37,7 @@ namespace DataAgent.Tests
 
         List<T> Lines<T>(params (ulong goods, decimal count, decimal price)[] lines) where T : MyDetail, new()
         {
-            return lines.Select(l => new T { Id = ++lineId, GoodsId = l.goods, Count = l.count, Price = l.price }).ToList();
+            return lines.Select(l => new T { GoodsId = l.goods, Count = l.count, Price = l.price }).ToList();
         }
 
         void Business(DateTime time, ulong store, bool cancel)
@@ -51,7 +50,7 @@ namespace DataAgent.Tests
             recycleLines[0].ModelId = model;
             var recycle = Agent.RecycleSave(new MyRecycle { Time = time, StoreId = store, WarehouseId = warehouse }, recycleLines);
             var service = Agent.ServiceSave(new MyService { Time = time, StoreId = store, ModelId = model, CustomerId = customer, UserId = user, PayTypeId = payType, PayAmount = 80 },
-                new List<MyServiceDetailProblem> { new MyServiceDetailProblem { Id = ++lineId, ProblemId = problem, Count = 1, Price = 80 } }, null);
+                new List<MyServiceDetailProblem> { new MyServiceDetailProblem { ProblemId = problem, Count = 1, Price = 80 } }, null);
             if (cancel)
             {
                 Assert.True(Agent.StockCancel(stock) && Agent.StockRejectCancel(stockReject) && Agent.SalesCancel(sales)

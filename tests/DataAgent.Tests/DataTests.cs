@@ -10,7 +10,7 @@ namespace DataAgent.Tests
     {
         ulong Purchase(ulong goods)
         {
-            return Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail> { new MyStockDetail { Id = goods + 100, GoodsId = goods, Count = 2, Price = 3 } });
+            return Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail> { new MyStockDetail { GoodsId = goods, Count = 2, Price = 3 } });
         }
 
         [Fact]

@@ -66,7 +66,7 @@ namespace DataAgent.Tests
             Agent.ProblemInsert(new MyProblem { Name = "Broken screen", Category = "Display" });
             Agent.ExpendProjectInsert(new MyExpendProject { Name = "Rent", Category = "Fixed" });
             var service = Agent.ServiceSave(new MyService { ModelId = oldModel }, null, null);
-            var recycle = Agent.RecycleSave(new MyRecycle(), new List<MyRecycleDetail> { new MyRecycleDetail { Id = 5, ModelId = oldModel } });
+            var recycle = Agent.RecycleSave(new MyRecycle(), new List<MyRecycleDetail> { new MyRecycleDetail { ModelId = oldModel } });
 
             Assert.True(Agent.ModelMerge(oldModel, newModel));
 
@@ -151,7 +151,7 @@ namespace DataAgent.Tests
             var old = Goods("Case", ("box", 10), ("pack", 5));
             var conflicting = Goods("Case B", ("box", 12));
             var target = Goods("Case C", ("box", 10));
-            Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail> { new MyStockDetail { Id = 1, GoodsId = old, Unit = "pcs", Count = 2, Price = 1 } });
+            Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail> { new MyStockDetail { GoodsId = old, Unit = "pcs", Count = 2, Price = 1 } });
 
             Assert.False(Agent.GoodsMerge(old, conflicting));
             Assert.Equal(2m, Agent.GoodsGetOne(new MyGoodsFilter { Id = old }).Inventory);
@@ -168,8 +168,8 @@ namespace DataAgent.Tests
             var screw = Goods("Screw", ("box", 100));
             var id = Agent.StockSave(new MyStock { WarehouseId = 1 }, new List<MyStockDetail>
             {
-                new MyStockDetail { Id = 1, GoodsId = screw, Unit = "box", Count = 2, Price = 50 },
-                new MyStockDetail { Id = 2, GoodsId = screw, Unit = "pcs", Count = 3, Price = 1 }
+                new MyStockDetail { GoodsId = screw, Unit = "box", Count = 2, Price = 50 },
+                new MyStockDetail { GoodsId = screw, Unit = "pcs", Count = 3, Price = 1 }
             });
 
             var stored = Agent.StockDetailGetList(new MyStockDetailFilter { ParentId = id }).OrderBy(l => l.Id).ToList();
@@ -178,7 +178,7 @@ namespace DataAgent.Tests
             Assert.Equal((103m, 203m), (Agent.StockGetOne(new MyStockFilter { Id = id }).Amount, Agent.GoodsGetOne(new MyGoodsFilter { Id = screw }).Inventory));
 
             // A buy-back line for a model has no goods, so its unit is not looked up.
-            var recycle = Agent.RecycleSave(new MyRecycle(), new List<MyRecycleDetail> { new MyRecycleDetail { Id = 3, Unit = "box", Count = 1, Price = 80 } });
+            var recycle = Agent.RecycleSave(new MyRecycle(), new List<MyRecycleDetail> { new MyRecycleDetail { Unit = "box", Count = 1, Price = 80 } });
             Assert.Equal(1m, Agent.RecycleDetailGetOne(new MyRecycleDetailFilter { ParentId = recycle }).Count);
         }
 
