@@ -178,7 +178,7 @@ namespace DataAgent
             get
             {
                 // The path is read from the provider on every call and is not cached here.
-                return databaseProvider.DatabasePath; ;
+                return databaseProvider.DatabasePath;
             }
         }
         #endregion
