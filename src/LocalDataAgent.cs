@@ -284,10 +284,9 @@ namespace DataAgent
             // and the goods' main unit. A line with no goods (GoodsId 0) stays as given.
             foreach (var detail in listDetail.OfType<IBaseDetail>().Where(d => d.GoodsId != 0))
             {
-                var goods = databaseProvider.GoodsGetOne(new MyGoodsFilter { Id = detail.GoodsId });
-                var unit = goods == null || detail.Unit == goods.Unit ? null
-                    : databaseProvider.GoodsUnitGetList(new MyGoodsUnitFilter { GoodsId = detail.GoodsId }, 1, int.MaxValue).FirstOrDefault(u => u.Name == detail.Unit);
-                if (unit != null)
+                var unit = databaseProvider.GoodsUnitGetList(new MyGoodsUnitFilter { GoodsId = detail.GoodsId }, 1, int.MaxValue).FirstOrDefault(u => u.Name == detail.Unit);
+                var goods = unit == null ? null : databaseProvider.GoodsGetOne(new MyGoodsFilter { Id = detail.GoodsId });
+                if (goods != null && detail.Unit != goods.Unit)
                 {
                     detail.Count *= unit.Amount;
                     detail.Price /= unit.Amount;
